@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test plays the game as the program does, in a data folder of its own, starting from the
+/// static state a new run has; the game's log is captured.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+    private readonly StringWriter log = new StringWriter();
+    private readonly TextWriter stdout = Console.Out;
+
+    protected GameTest()
+    {
+        Console.SetOut(log);
+        Directory.CreateDirectory(DataPath);
+        Application.persistentDataPath = DataPath;
+        Application.platform = RuntimePlatform.LinuxPlayer;
+        FreshProcess();
+    }
+
+    /// <summary>The game's static state as a new run of the program has it.</summary>
+    protected static void FreshProcess()
+    {
+        SaveLoad.savedGames = new List<Game> { new Game() };
+        initializeHints.hintTotal = 0;
+        initializeHints.hintUnlock = false;
+        initializeHints.hintInitialize = false;
+        initializeHints.hintAnimate = false;
+        initializeHints.previousHintProgress = -1;
+        initializeHints.currentHintProgress = -1;
+        initializeTransition.adTrigger = false;
+        initializeTransition.adRemovalPaid = false;
+        initializeInAppPurchases.purchasesRestored = false;
+        controllerDirectorsCut.unlockedDC = false;
+        controllerMenu.musicOn = true;
+        controllerMenu.SFXOn = true;
+    }
+
+    /// <summary>Quits and starts the program again: what was saved is read back as at start-up.</summary>
+    protected void Restart()
+    {
+        Host.Reset();
+        FreshProcess();
+        SaveLoad.savedPersist.Load();
+        Boot();
+    }
+
+    protected void Boot() { Scenes.Boot(DataPath); }
+
+    protected void Play(params string[] commands)
+    {
+        foreach (string command in commands) Scenes.Do(command);
+    }
+
+    /// <summary>Starts the program and loads a scene the way the game's scripts do.</summary>
+    protected void Enter(string scene)
+    {
+        Boot();
+        SceneManager.LoadScene(scene);
+        Scenes.Run(0.2f);
+    }
+
+    protected string Log { get { return log.ToString(); } }
+    protected static string ActiveScene { get { return SceneManager.GetActiveScene().name; } }
+    protected static GameObject Object(string name) { return GameObject.Find(name); }
+    protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+    protected static Game Saved { get { return SaveLoad.savedGames[0]; } }
+
+    public void Dispose()
+    {
+        Console.SetOut(stdout);
+        Host.Reset();
+        try { Directory.Delete(DataPath, true); } catch (IOException) { }
+    }
+}
