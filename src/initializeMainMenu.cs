@@ -125,9 +125,8 @@ public class initializeMainMenu : MonoBehaviour
                 currentRectTransform.pivot = new Vector3(0.5f, 0.5f);
                 currentRectTransform.anchoredPosition3D = new Vector3(scaledVector.x * 2.5f, -scaledVector.y * 1.0f, 0f);
 
-                // This branch moves the slider but never assigns sizeDelta, so its size stays
-                // whatever Start set.
                 scaledVector.x = scaledVector.x * 1.5f;
+                currentRectTransform.sizeDelta = scaledVector;
             }
             else if (name == "DonationButton")
             {

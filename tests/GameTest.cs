@@ -53,7 +53,11 @@ public abstract class GameTest : IDisposable
         Boot();
     }
 
-    protected void Boot() { Scenes.Boot(DataPath); }
+    protected void Boot()
+    {
+        Scenes.Boot(DataPath);
+        Scenes.Run(0.2f);
+    }
 
     protected void Play(params string[] commands)
     {
@@ -63,7 +67,7 @@ public abstract class GameTest : IDisposable
     /// <summary>Starts the program and loads a scene the way the game's scripts do.</summary>
     protected void Enter(string scene)
     {
-        Boot();
+        Scenes.Boot(DataPath);
         SceneManager.LoadScene(scene);
         Scenes.Run(0.2f);
     }
