@@ -265,7 +265,7 @@ public static class Scenes
 
         GameObject cutscenes = Make("CutsceneStateMachine");
         GameObject overlay = UiImage("CutsceneOverlay", canvas);
-        Animated(overlay, Scenes.cutscenes, 2f);
+        Animated(overlay, Scenes.cutscenes, 2f).runtimeAnimatorController.parameters = Scenes.cutscenes.Select(c => new AnimatorControllerParameter { name = c }).ToArray();
         overlay.AddComponent<initializeCutscene>();
         cutscenes.AddComponent<cutsceneStateMachine>().cutsceneOverlay = overlay;
 
@@ -296,6 +296,8 @@ public static class Scenes
         root.cutsceneStateMachine = cutscenes;
         root.SFXSound = sfx;
         root.newPlayerStarts = new Marker[] { Make("Marker0").AddComponent<PlayerStart>(), Make("Marker1").AddComponent<PlayerStart>() };
+        root.newPlayerStarts[0].transform.position = new Vector3(-5, -2, 0);
+        root.newPlayerStarts[1].transform.position = new Vector3(5, -2, 0);
         root.sceneParts = new List<GameObject>();
         initializeHints hints = Make("Hints").AddComponent<initializeHints>();
         string[] parts = sceneParts.ContainsKey(name) ? sceneParts[name] : new string[0];
