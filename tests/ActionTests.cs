@@ -7,11 +7,6 @@ using Xunit;
 
 public class ActionTests : GameTest
 {
-    private static GameObject Part(string name)
-    {
-        return Find<initializeRootSettings>("RootSettings").sceneParts.Find(p => p.name == name);
-    }
-
     private static void RunList(params AC.Action[] actions)
     {
         Interaction list = new GameObject("ActionList").AddComponent<Interaction>();

@@ -6,11 +6,6 @@ using Xunit;
 
 public class GameSceneTests : GameTest
 {
-    private static GameObject Part(string name)
-    {
-        return Find<initializeRootSettings>("RootSettings").sceneParts.First(p => p.name == name);
-    }
-
     private static Animator Overlay { get { return Find<Animator>("CutsceneOverlay"); } }
 
     [Fact]

@@ -36,6 +36,8 @@ public abstract class GameTest : IDisposable
         initializeHints.hintAnimate = false;
         initializeHints.previousHintProgress = -1;
         initializeHints.currentHintProgress = -1;
+        initializeHints.currentScene = new Scene();
+        initializeHints.hintSequences.Clear();
         initializeTransition.adTrigger = false;
         initializeTransition.adRemovalPaid = false;
         initializeInAppPurchases.purchasesRestored = false;
@@ -76,6 +78,12 @@ public abstract class GameTest : IDisposable
     protected static string ActiveScene { get { return SceneManager.GetActiveScene().name; } }
     protected static GameObject Object(string name) { return GameObject.Find(name); }
     protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+    /// <summary>A part of the game scene by name, found even when inactive.</summary>
+    protected static GameObject Part(string name)
+    {
+        return Find<initializeRootSettings>("RootSettings").sceneParts.Find(p => p.name == name);
+    }
+
     protected static Game Saved { get { return SaveLoad.savedGames[0]; } }
 
     public void Dispose()
