@@ -265,7 +265,7 @@ public static class Scenes
 
         GameObject cutscenes = Make("CutsceneStateMachine");
         GameObject overlay = UiImage("CutsceneOverlay", canvas);
-        Animated(overlay, Scenes.cutscenes, 2f).runtimeAnimatorController.parameters = Scenes.cutscenes.Select(c => new AnimatorControllerParameter { name = c }).ToArray();
+        Animated(overlay, Scenes.cutscenes, Scenes.cutscenes, 2f);
         overlay.AddComponent<initializeCutscene>();
         cutscenes.AddComponent<cutsceneStateMachine>().cutsceneOverlay = overlay;
 
@@ -280,7 +280,7 @@ public static class Scenes
         for (int i = 0; i < 2; i++)
         {
             GameObject panel = UiImage("FilmPanel" + i, canvas);
-            Animated(panel, new string[0]).runtimeAnimatorController.parameters = new[] { "00_Alpha", "00_Black" }.Concat(inventory).Select(p => new AnimatorControllerParameter { name = p }).ToArray();
+            Animated(panel, new string[0], new[] { "00_Alpha", "00_Black" }.Concat(inventory).ToArray());
             panel.AddComponent<initializeFilmPanel>().filmPanelIndex = i;
             fpsm.filmPanels.Add(panel);
             GameObject alpha = UiImage("AlphaPanel" + i, canvas);
@@ -378,11 +378,13 @@ public static class Scenes
         return go;
     }
 
-    private static Animator Animated(GameObject go, string[] clips, float length = 1f)
+    private static void Animated(GameObject go, string[] clips, string[] parameters = null, float length = 1f)
     {
-        Animator animator = go.AddComponent<Animator>();
-        animator.runtimeAnimatorController = new RuntimeAnimatorController { animationClips = clips.Select(c => new AnimationClip { name = c, length = length }).ToArray() };
-        return animator;
+        go.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
+        {
+            animationClips = clips.Select(c => new AnimationClip { name = c, length = length }).ToArray(),
+            parameters = (parameters ?? new string[0]).Select(p => new AnimatorControllerParameter { name = p }).ToArray()
+        };
     }
 
     private static Sprite Blank(string name, int widthInPixels)

@@ -6,12 +6,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
-
     public class AnimatorControllerParameter
     {
         public string name;
-        public AnimatorControllerParameterType type = AnimatorControllerParameterType.Bool;
     }
 
     public class AnimationClip : Object
@@ -29,7 +26,6 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         public float normalizedTime;
-        public float length;
     }
 
     public class StateMachineBehaviour : Object
@@ -56,7 +52,6 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) { values[name] = value; }
         public bool GetBool(string name) { bool v; return values.TryGetValue(name, out v) && v; }
-        public void ResetTrigger(string name) { values[name] = false; }
 
         public void SetTrigger(string name)
         {
@@ -86,7 +81,7 @@ namespace UnityEngine
 
         private void Notify(System.Action<StateMachineBehaviour, AnimatorStateInfo> call)
         {
-            AnimatorStateInfo info = new AnimatorStateInfo { normalizedTime = state.length > 0 ? stateTime / state.length : 1, length = state.length };
+            AnimatorStateInfo info = new AnimatorStateInfo { normalizedTime = state.length > 0 ? stateTime / state.length : 1 };
             foreach (StateMachineBehaviour b in runtimeAnimatorController.behaviours.ToList()) call(b, info);
         }
     }

@@ -45,7 +45,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return ReferenceEquals(this, other); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
@@ -56,8 +55,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
         public GameObject gameObject { get { return this; } }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -213,10 +210,6 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-
         public void SetParent(Transform newParent)
         {
             Vector3 world = position;
@@ -233,16 +226,6 @@ namespace UnityEngine
             List<Transform> siblings = parentTransform.children;
             siblings.Remove(this);
             siblings.Insert(index < 0 || index > siblings.Count ? siblings.Count : index, this);
-        }
-
-        public int GetSiblingIndex()
-        {
-            return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-        }
-
-        public Transform Find(string childName)
-        {
-            return children.FirstOrDefault(c => c.name == childName);
         }
     }
 

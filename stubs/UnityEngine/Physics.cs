@@ -55,7 +55,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform { get; internal set; }
-        public Collider collider { get; internal set; }
     }
 
     public static class Physics
@@ -70,7 +69,7 @@ namespace UnityEngine
                 Vector3 c = box.transform.position + new Vector3(box.center.x * scale.x, box.center.y * scale.y, box.center.z * scale.z);
                 float halfX = Mathf.Abs(box.size.x * scale.x) / 2, halfY = Mathf.Abs(box.size.y * scale.y) / 2;
                 if (Mathf.Abs(ray.origin.x - c.x) <= halfX && Mathf.Abs(ray.origin.y - c.y) <= halfY && c.z >= ray.origin.z && c.z - ray.origin.z <= maxDistance)
-                    hits.Add(new RaycastHit { transform = box.transform, collider = box });
+                    hits.Add(new RaycastHit { transform = box.transform });
             }
             return hits.ToArray();
         }

@@ -1,15 +1,11 @@
 // Stand-in for Unity's renderers and image assets (Renderer, SpriteRenderer, Sprite, Texture2D):
 // blank placeholders that keep their size, so bounds can be measured.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public enum TextureFormat { ARGB32 }
 
     public class Texture2D : Object
     {
-        private readonly Color[] pixels;
-
         public int width { get; private set; }
         public int height { get; private set; }
 
@@ -17,11 +13,9 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            pixels = new Color[width * height];
         }
 
-        public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
+        public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
     }
 
