@@ -142,8 +142,9 @@ public static class Scenes
     private static void Build(Scene scene)
     {
         Console.WriteLine("Scene loaded: " + scene.name + " (" + scene.buildIndex + ")");
-        Make("Main Camera").transform.position = new Vector3(0, 0, -10);
-        GameObject.Find("Main Camera").AddComponent<Camera>();
+        GameObject camera = Make("Main Camera");
+        camera.transform.position = new Vector3(0, 0, -10);
+        camera.AddComponent<Camera>();
         Make("EventSystem").AddComponent<EventSystem>();
         GameObject canvas = Make("Canvas");
         canvas.AddComponent<Canvas>();
@@ -153,7 +154,7 @@ public static class Scenes
         else if (scene.name == "directorsCut") DirectorsCut(canvas);
         else if (scene.name == "donations") Donations(canvas.transform);
         else if (scene.name == "afterCredits") AfterCredits(canvas.transform);
-        else GameScene(scene.name, canvas.transform);
+        else GameScene(scene.name, canvas.transform, camera);
     }
 
     private static void MainMenu(Transform canvas)
@@ -242,9 +243,8 @@ public static class Scenes
         return part.AddComponent<initializeAfterCredits>();
     }
 
-    private static void GameScene(string name, Transform canvas)
+    private static void GameScene(string name, Transform canvas, GameObject camera)
     {
-        GameObject camera = GameObject.Find("Main Camera");
         _Camera gameCamera = camera.AddComponent<_Camera>();
         gameCamera._camera = camera.GetComponent<Camera>();
         KickStarter.mainCamera = camera.AddComponent<MainCamera>();

@@ -28,7 +28,7 @@ namespace UnityEngine
             Time.time += deltaTime;
             foreach (MonoBehaviour script in Live<MonoBehaviour>().Where(s => !s.started).ToList())
             {
-                if (!Runs(script) || script.started) continue;
+                if (!Runs(script)) continue;
                 script.started = true;
                 Call(script, "Start");
             }
