@@ -107,6 +107,12 @@ public static class Scenes
                 EventSystem.current.SetSelectedGameObject(go);
                 go.GetComponent<Button>().onClick.Invoke();
                 break;
+            case "slide":
+                string[] slide = rest.Split(' ');
+                GameObject sliding = GameObject.Find(slide[0]);
+                if (sliding == null || sliding.GetComponent<Slider>() == null) { Console.WriteLine("No slider named " + slide[0]); return true; }
+                sliding.GetComponent<Slider>().value = float.Parse(slide[1], CultureInfo.InvariantCulture);
+                break;
             case "menu":
                 string[] names = rest.Split(' ');
                 if (!PlayerMenus.ClickElement(names[0], names[1])) Console.WriteLine("No menu element " + rest + " is on");

@@ -13,7 +13,7 @@ public class MainMenuTests : GameTest
         controllerDonation donation = Find<controllerDonation>("DonationButton");
         Assert.Equal("4.00", donation.text.text);
 
-        donation.slider.value = 0.5f;
+        Play("slide DonationSlider 0.5");
         Assert.Equal("5.25", donation.text.text);
         Assert.Same(donation.sliderDots[2], donation.sliderDot.GetComponent<Image>().sprite);
         Play("button DonationButton", "click DonateButton");
