@@ -79,6 +79,7 @@ public class AdsAndPurchasesTests : GameTest
         Play("menu TheVisitor_AdRemovalMenu1 AdRemoval", "wait 0.5");
         Assert.Equal("Scene1-B", ActiveScene);
         Assert.True(initializeTransition.adRemovalPaid);
+        Assert.DoesNotContain("Interstitial ad shown", Log);
     }
 
     [Fact]

@@ -62,9 +62,13 @@ public class SaveLoadTests : GameTest
         Assert.Equal("transition", ActiveScene);
         Assert.True(PlayerMenus.GetMenuWithName("TheVisitor_AdRemovalMenu1").IsOn());
 
+        Assert.DoesNotContain("Interstitial ad shown", Log);
         Play("menu TheVisitor_AdRemovalMenu1 X", "wait 0.5");
         Assert.Equal("Scene1-B", ActiveScene);
         Assert.False(initializeTransition.adTrigger);
+        int ad = Log.IndexOf("Interstitial ad shown");
+        Assert.InRange(ad, 0, Log.IndexOf("Scene loaded: Scene1-B") - 1);
+        Assert.Equal(ad, Log.LastIndexOf("Interstitial ad shown"));
     }
 
     [Fact]
