@@ -124,6 +124,26 @@ public class ActionTests : GameTest
         // kelly's 1 against stacey's 2, then against an entered 1.
         Assert.Equal(new[] { false, true, true, true, false, false }, Array.ConvertAll(new[] { 0, 1, 2, 3, 4, 5 }, c => check(compareMethod.TwoCounterValues, c)));
         Assert.Equal(new[] { true, false, false, true, false, true }, Array.ConvertAll(new[] { 0, 1, 2, 3, 4, 5 }, c => check(compareMethod.EnteredValue, c)));
+
+        // A bool property that boolName names: kelly's true against stacey's false, then against an entered true.
+        Saved.kelly = new LikedProfile { liked = true };
+        Saved.stacey = new LikedProfile();
+        Func<compareMethod, int, bool> checkBool = (method, condition) => new ActionCustomCheckProfile
+        {
+            selectMethod = method,
+            selectBoolean = true,
+            boolName = "liked",
+            selectedSaveLoadString = "kelly",
+            comparedSaveLoadString = "stacey",
+            compareBoolMethod = (compareBoolCondition)condition,
+            enteredBoolean = true
+        }.CheckCondition();
+        Assert.Equal(new[] { false, true, true, false }, new[] { checkBool(compareMethod.TwoCounterValues, 0), checkBool(compareMethod.TwoCounterValues, 1), checkBool(compareMethod.EnteredValue, 0), checkBool(compareMethod.EnteredValue, 1) });
+    }
+
+    private class LikedProfile : profile
+    {
+        public bool liked { get; set; }
     }
 
     [Fact]
@@ -230,7 +250,7 @@ public class ActionTests : GameTest
         Assert.Equal(3, preset.ID);
         Assert.Equal("New preset", preset.label);
         Assert.Equal(5, preset.GetPresetValue(1).val);
-        Assert.Equal(1, new VarPreset(vars, new[] { 1, 0 }).ID);
+        Assert.Equal(2, new VarPreset(vars, new[] { 1, 0 }).ID);
 
         preset.UpdateCollection(new List<GVar> { new GVar { id = 2 }, new GVar { id = 3 } });
         Assert.Equal(new[] { 2, 3 }, preset.presetValues.ConvertAll(p => p.id));

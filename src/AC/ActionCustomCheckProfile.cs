@@ -110,8 +110,6 @@ namespace AC
                 }
                 else if (selectBoolean)
                 {
-                    // getSaveLoadProperty returns a value only when selectInteger is true, so in
-                    // this branch it returns null and the bool cast throws.
                     if (compareBoolMethod == compareBoolCondition.EqualTo)
                     {
                         if ((bool)getSaveLoadProperty(selectedSaveLoadString,boolName) == (bool)getSaveLoadProperty(comparedSaveLoadString,boolName))
@@ -199,7 +197,7 @@ namespace AC
         /// <summary>
         /// Finds a property on the first saved game by exact, case-sensitive name, casts it to
         /// profile and returns one thumbStates entry; index must be an int when selectInteger is
-        /// set.
+        /// set, and otherwise names the profile's bool property to return.
         /// </summary>
         private object getSaveLoadProperty(string selectedProperty, object index)
         {
@@ -218,6 +216,13 @@ namespace AC
                     {
                         // An index outside thumbStates throws rather than returning null.
                         return proName.thumbStates[(int) index];
+                    }
+                    foreach (var boolProperty in proName.GetType().GetProperties())
+                    {
+                        if (boolProperty.Name == (string) index)
+                        {
+                            return boolProperty.GetValue(proName, null);
+                        }
                     }
                 }
             }

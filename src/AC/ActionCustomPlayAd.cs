@@ -19,6 +19,7 @@ namespace AC
 
         private InterstitialAd interstitial;
         private bool loadedOnce;   
+        private bool loadFailed;
 
         public ActionCustomPlayAd ()
         {
@@ -30,17 +31,23 @@ namespace AC
 
         public override float Run ()
         {
-            // The request is made until the first poll fails, after which loadedOnce stays true
-            // and later calls only poll the same ad.
+            // A new ad is requested each time the action starts; while it loads, loadedOnce is
+            // true and later calls only poll the same ad.
             if (!loadedOnce)
             {
                 RequestInterstitial();
             }
-            // Until the ad loads, Run returns 0.1, so AC polls every tenth of a second with no
-            // upper limit.
+            // Until the ad loads, Run returns 0.1, so AC polls every tenth of a second; once it is
+            // shown, or fails to load, the action ends.
             if (interstitial.IsLoaded())
             {
                 interstitial.Show();
+                loadedOnce = false;
+                return 0f;
+            }
+            else if (loadFailed)
+            {
+                loadedOnce = false;
                 return 0f;
             }
             else
@@ -57,8 +64,14 @@ namespace AC
             string adUnitId = "YOUR_AD_UNIT_ID";
 
 
-            // Initialize an InterstitialAd.
+            // Initialize an InterstitialAd, releasing the one before it.
+            if (interstitial != null)
+            {
+                interstitial.Destroy();
+            }
             interstitial = new InterstitialAd(adUnitId);
+            loadFailed = false;
+            interstitial.OnAdFailedToLoad += (sender, args) => loadFailed = true;
 
 
 

@@ -81,15 +81,14 @@ namespace AC
             }
             else if (selectBoolean)
             {
-                // This branch only reads values and never assigns newValue, so a boolean run
-                // changes no field.
+                // Sets the profile's bool property that indname names.
                 var properties2 = proName.GetType().GetProperties();
 
             foreach (var property in properties2)
             {
-                if (property != null && property.Name == indname)
+                if (property != null && property.Name == (string) indname)
                 {
-                    proName = (profile)property.GetValue(SaveLoad.savedGames[0], null);
+                    property.SetValue(proName, newValue, null);
                     propertyExists = true;
                 }
             }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 
 namespace AC
@@ -32,9 +33,9 @@ namespace AC
 				presetValues.Add (new PresetValue (var));
 			}
 			
-			// ID starts at zero and steps up once for each taken value it meets, checked in array
-			// order. For example, {0, 1, 2} ends at 3.
-			foreach (int _id in idArray)
+			// ID starts at zero and steps up once for each taken value it meets, checked in
+			// ascending order. For example, {0, 1, 2} and {1, 0} end at 3 and 2.
+			foreach (int _id in idArray.OrderBy (id => id))
 			{
 				if (ID == _id)
 				{

@@ -49,8 +49,12 @@ namespace GoogleMobileAds.Api
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
 
+        /// <summary>No ad network: a load never fails, so this is never raised.</summary>
+        public event System.EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad { add { } remove { } }
+
         public void LoadAd(AdRequest request) { loaded = true; }
         public bool IsLoaded() { return loaded; }
+        public void Destroy() { loaded = false; }
 
         public void Show()
         {
