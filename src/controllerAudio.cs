@@ -31,6 +31,11 @@ public class controllerAudio : MonoBehaviour {
             tempAudioSource.Play();
         }
     }
+    void OnDestroy()
+    {
+        controllerMenu.OnAudioChanged -= AudioChangeHandler;
+    }
+
     void Update()
     {
         if(switchEpicMusic){

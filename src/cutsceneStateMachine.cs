@@ -14,6 +14,7 @@ public class cutsceneStateMachine : MonoBehaviour
 
     private string cutsceneName;
     private float returningWaitTime;
+    private Coroutine greyOverlayRoutine;
 
     private Canvas tempCanvas;
     private GameObject greyOut;
@@ -61,10 +62,11 @@ public class cutsceneStateMachine : MonoBehaviour
         // top.
         cutsceneOverlay.transform.SetSiblingIndex(-1);
         AnimationClip[] clips = cutsceneOverlay.GetComponent<Animator>().runtimeAnimatorController.animationClips;
+        returningWaitTime = 0f;
         foreach (AnimationClip clip in clips)
         {
-            // The wait time is found only if a clip shares the parameter's name; if none does, the
-            // value from the previous call is returned.
+            // The wait time is found only if a clip shares the parameter's name; if none does, it
+            // is 0.
             if (clip.name == cutsceneOverlay.GetComponent<Animator>().parameters[parameterIndex].name)
             {
                 returningWaitTime = clip.length;
@@ -98,9 +100,12 @@ public class cutsceneStateMachine : MonoBehaviour
         // length is 0 and the dimming clears on the next frame.
         returningWaitTime = clipLength(parameterName);
 
-        // Each call starts its own coroutine, so an earlier, shorter cutscene can hide the dimming
-        // while a later one still plays.
-        StartCoroutine(deactivateGreyOverlay(returningWaitTime));
+        // A later cutscene stops the earlier one's coroutine, so only the latest hides the dimming.
+        if (greyOverlayRoutine != null)
+        {
+            StopCoroutine(greyOverlayRoutine);
+        }
+        greyOverlayRoutine = StartCoroutine(deactivateGreyOverlay(returningWaitTime));
 
         
         

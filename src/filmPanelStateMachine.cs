@@ -553,8 +553,8 @@ public class filmPanelStateMachine : MonoBehaviour
 			if(!this.initStates)
 			{
 				// The index-to-flag map below must follow the order of the addTriggerSet calls in
-				// Start. Index 22 and above do not line up one-to-one with the comment labels
-				// there.
+				// Start. It follows the items of each set; from index 5 on, the comment labels
+				// there do not always name the flag that their set's items call for.
 				SaveLoad.savedGames[0].check = true;
 				Debug.Log("in checkCutsceneTrigger if " + cutsceneTriggerIndex);
 				if(cutsceneTriggerIndex == 0)

@@ -1393,11 +1393,12 @@ public class initializeRootSettings : MonoBehaviour
 																			objectPart.GetComponent<Hotspot> ().TurnOff ();
 																		}
 																		if (objectPart.transform.name == "brother") {
-																			// With sockSink at 3 s and elecBro at 2 s, the death
-																			// trigger fires at 5 s and bodyImpact sounds at 6 s,
-																			// one second after the death animation starts.
-																			SFXSound.GetComponent<controllerAudio> ().callConcurrentFunction (this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("sockSink") + this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("elecBro") + 1f,"bodyImpact");
-																			float deathDelay = this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("sockSink") + this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("elecBro");
+																			// With sockSink at 3 s and elecBro at 2 s, elecBro
+																			// starts at 4 s, the death trigger fires at 6 s and
+																			// bodyImpact sounds at 7 s, one second after the death
+																			// animation starts.
+																			SFXSound.GetComponent<controllerAudio> ().callConcurrentFunction (this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("sockSink") + this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("elecBro") + 2f,"bodyImpact");
+																			float deathDelay = this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("sockSink") + this.cutsceneStateMachine.GetComponent<cutsceneStateMachine> ().clipLength ("elecBro") + 1f;
 																			StartCoroutine (initRootDelay (deathDelay, () => {
 																				objectPart.GetComponent<Animator> ().SetTrigger ("death");
 																			}));

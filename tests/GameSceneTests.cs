@@ -1,6 +1,7 @@
 using System.Linq;
 using AC;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -99,6 +100,8 @@ public class GameSceneTests : GameTest
         cutsceneStateMachine cutscenes = Find<cutsceneStateMachine>("CutsceneStateMachine");
         Assert.Equal(2f, cutscenes.playCutscene(1));
         Assert.True(Overlay.GetBool("SidingonBucket"));
+        Overlay.runtimeAnimatorController.parameters = Overlay.parameters.Concat(new[] { new AnimatorControllerParameter { name = "NoClip" } }).ToArray();
+        Assert.Equal(0f, cutscenes.playCutscene(Overlay.parameters.Length - 1));
 
         Assert.Equal(2f, cutscenes.playCutscene("Rewind"));
         Assert.True(Overlay.GetBool("select_Rewind"));
@@ -249,6 +252,13 @@ public class GameSceneTests : GameTest
         controllerMenu.SFXOn = false;
         sfx.callConcurrentFunction(0f, "Pop");
         Scenes.Run(0.1f);
+        Assert.False(sfxSource.isPlaying);
+
+        // Scene1-B's sounds leave with it, so a later music toggle plays none of them.
+        SceneManager.LoadScene("Scene1-C");
+        Scenes.Run(0.2f);
+        controllerMenu.musicOn = false;
+        controllerMenu.musicOn = true;
         Assert.False(sfxSource.isPlaying);
     }
 

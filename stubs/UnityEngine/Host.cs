@@ -117,6 +117,11 @@ namespace UnityEngine
             return c;
         }
 
+        internal static void StopCoroutine(Coroutine c)
+        {
+            routines.Remove(c);
+        }
+
         private static void Step(Coroutine c)
         {
             bool more;

@@ -125,6 +125,7 @@ namespace UnityEngine
             if (activeInHierarchy) Host.ActivationChanged(this, false);
             foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyObject();
             if (transform.parent != null) transform.parent.children.Remove(transform);
+            foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().Where(s => s.awoken).ToList()) Host.Call(script, "OnDestroy");
             foreach (Component c in components) c.destroyed = true;
             destroyed = true;
             Host.objects.Remove(this);
@@ -180,6 +181,11 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Host.StartCoroutine(this, routine);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            Host.StopCoroutine(routine);
         }
     }
 
