@@ -105,13 +105,13 @@ public class controllerDonation : MonoBehaviour
         donationDollar = Mathf.Floor(donationTotal);
         donationDecimal = donationTotal % 1;
         // Invariant culture makes the fraction use a "." separator; without it, a comma locale
-        // would never match the split. A zero fraction prints without a point and falls through to
-        // ".00".
-        if (donationDecimal.ToString(CultureInfo.InvariantCulture).Contains("."))
+        // would never match the split. The fixed-point format never writes a tiny fraction in
+        // exponent form. A zero fraction prints without a point and falls through to ".00".
+        if (donationDecimal.ToString("0.#########", CultureInfo.InvariantCulture).Contains("."))
         {
             // Takes the first two fraction digits and pads them, so 0.5 becomes "50"; the digits
             // are truncated, not rounded.
-            donationText = donationDollar.ToString() + "." + donationDecimal.ToString(CultureInfo.InvariantCulture).Split('.')[1].PadRight(2, '0').Substring(0, 2);
+            donationText = donationDollar.ToString() + "." + donationDecimal.ToString("0.#########", CultureInfo.InvariantCulture).Split('.')[1].PadRight(2, '0').Substring(0, 2);
         }
         else
         {
