@@ -7,13 +7,6 @@ using Xunit;
 
 public class ActionTests : GameTest
 {
-    private static void RunList(params AC.Action[] actions)
-    {
-        Interaction list = new GameObject("ActionList").AddComponent<Interaction>();
-        list.actions.AddRange(actions);
-        list.Interact();
-    }
-
     [Fact]
     public void SetSaveLoadWritesTheNamedValueAndSaves()
     {

@@ -1,6 +1,5 @@
 using AC;
 using GoogleMobileAds.Api;
-using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
@@ -10,10 +9,7 @@ public class AdsAndPurchasesTests : GameTest
     public void AdActionsSetTheTriggerAndShowAnInterstitial()
     {
         Boot();
-        Interaction interaction = new GameObject("AdList").AddComponent<Interaction>();
-        interaction.actions.Add(new ActionCustomSetAdTrigger { adTrigger = visitor2AdTriggers.scene });
-        interaction.actions.Add(new ActionCustomPlayAd());
-        interaction.Interact();
+        RunList(new ActionCustomSetAdTrigger { adTrigger = visitor2AdTriggers.scene }, new ActionCustomPlayAd());
         Scenes.Run(0.2f);
         Assert.True(initializeTransition.adTrigger);
         Assert.Contains("Interstitial ad shown: YOUR_AD_UNIT_ID", Log);

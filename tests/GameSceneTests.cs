@@ -1,7 +1,6 @@
 using System.Linq;
 using AC;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -255,8 +254,7 @@ public class GameSceneTests : GameTest
         Assert.False(sfxSource.isPlaying);
 
         // Scene1-B's sounds leave with it, so a later music toggle plays none of them.
-        SceneManager.LoadScene("Scene1-C");
-        Scenes.Run(0.2f);
+        Load("Scene1-C");
         controllerMenu.musicOn = false;
         controllerMenu.musicOn = true;
         Assert.False(sfxSource.isPlaying);

@@ -70,8 +70,22 @@ public abstract class GameTest : IDisposable
     protected void Enter(string scene)
     {
         Scenes.Boot(DataPath);
+        Load(scene);
+    }
+
+    /// <summary>Loads a scene the way the game's scripts do, and lets it start.</summary>
+    protected static void Load(string scene)
+    {
         SceneManager.LoadScene(scene);
         Scenes.Run(0.2f);
+    }
+
+    /// <summary>Runs the actions as one AC action list.</summary>
+    protected static void RunList(params AC.Action[] actions)
+    {
+        AC.Interaction list = new GameObject("ActionList").AddComponent<AC.Interaction>();
+        list.actions.AddRange(actions);
+        list.Interact();
     }
 
     protected string Log { get { return log.ToString(); } }

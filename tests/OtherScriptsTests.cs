@@ -24,18 +24,12 @@ public class OtherScriptsTests : GameTest
         Assert.Equal(7, AC.GlobalVariables.GetVariable(51).val);
 
         AC.GlobalVariables.SetIntegerValue(66, 0, true);
-        SceneManagerLoad("afterCredits");
+        Load("afterCredits");
         Assert.True(Find<Image>("Ending1").enabled);
         Assert.False(Find<Image>("Ending1_DONE").enabled || Find<Button>("Ending1_DONE").enabled);
         Play("button MainMenuButton");
         Assert.Equal("introWorld", ActiveScene);
         Assert.Equal(0, AC.GlobalVariables.GetVariable(51).val);
-    }
-
-    private static void SceneManagerLoad(string scene)
-    {
-        UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
-        Scenes.Run(0.2f);
     }
 
     [Fact]
