@@ -1,5 +1,6 @@
 // Starts the game on the main menu and plays it from commands on standard input, one a line:
-// click NAME, button NAME, drag X1 X2, menu MENU ELEMENT, key K, wait SECONDS, quit.
+// click NAME, button NAME, drag X1 X2, slide NAME VALUE, menu MENU ELEMENT, key K, wait SECONDS,
+// quit.
 using System;
 using System.IO;
 
